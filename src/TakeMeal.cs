@@ -128,7 +128,7 @@ namespace Mivezo.TakeMealForm
             getMealInfoResp button = OlderManager.getMealInfo(new getMealInfoReq()
             {
                 olderid = IOAndOlderid[1],
-                useraccount = InitTool.Instance.UserName,
+                useraccount = InitTool.Instance.UserAccount,
                 token = InitTool.Instance.Token
             });
             // The entry has already been dequeued, so a "false" reply drops it rather than
