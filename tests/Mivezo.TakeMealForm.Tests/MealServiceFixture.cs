@@ -9,17 +9,35 @@ using Xunit;
 namespace Mivezo.TakeMealForm.Tests
 {
     /// <summary>
-    /// Loads the settings as Program.Main does.
+    /// Starts the meal service stand-in (stubs/meal_service.py) on a free loopback port, loads the
+    /// settings and points InitTool at the stand-in.
     /// </summary>
     public class MealServiceFixture : IDisposable
     {
+        private readonly Process service;
+
         public MealServiceFixture()
         {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs")))
+            {
+                root = Path.GetDirectoryName(root);
+            }
+            service = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(root, "stubs", "meal_service.py") + "\" --port 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            string listening = service.StandardOutput.ReadLine();
             Assert.True(InitTool.Instance.Load());
+            UriBuilder url = new UriBuilder(InitTool.Instance.OlderMealServiceUrl);
+            url.Port = int.Parse(listening.Substring(listening.LastIndexOf(':') + 1));
+            InitTool.Instance.OlderMealServiceUrl = url.Uri.ToString().TrimEnd('/');
         }
 
         public void Dispose()
         {
+            service.Kill();
         }
     }
 
