@@ -90,6 +90,7 @@ namespace Mivezo.TakeMealForm.Tests
                 TextBox name = main.Find<TextBox>("textBox_oldername");
 
                 tabs.SelectedIndex = 1;
+                Assert.True(InitTool.Instance.ReadCardThread.Join(5000));
                 Assert.Equal("一号楼护理部", main.Find<Label>("label_departName").Text);
                 Assert.Equal(new[] { "100001", "100002", "100003", "100004" }, Rows(grid));
 
@@ -97,6 +98,10 @@ namespace Mivezo.TakeMealForm.Tests
                 Assert.Equal(new[] { "100001", "100004" }, Rows(grid));
                 name.Text = "zg";
                 Assert.Equal(new[] { "100003" }, Rows(grid));
+
+                tabs.SelectedIndex = 0;
+                Assert.True(InitTool.Instance.IsReadCardThreadAlive);
+                Assert.True(InitTool.Instance.ReadCardThread.IsAlive);
             }
         }
     }

@@ -10,10 +10,13 @@ namespace Mivezo.TakeMealForm.Tests
 {
     /// <summary>
     /// Starts the meal service stand-in (stubs/meal_service.py) on a free loopback port, loads the
-    /// settings and points InitTool at the stand-in.
+    /// settings and points InitTool at the stand-in. The card reader stand-in reads CardFile, which
+    /// holds no card until a test writes one.
     /// </summary>
     public class MealServiceFixture : IDisposable
     {
+        public static readonly string CardFile = Path.Combine(Path.GetTempPath(), "takemeal-tests-card.txt");
+
         private readonly Process service;
 
         public MealServiceFixture()
@@ -33,6 +36,8 @@ namespace Mivezo.TakeMealForm.Tests
             UriBuilder url = new UriBuilder(InitTool.Instance.OlderMealServiceUrl);
             url.Port = int.Parse(listening.Substring(listening.LastIndexOf(':') + 1));
             InitTool.Instance.OlderMealServiceUrl = url.Uri.ToString().TrimEnd('/');
+            File.Delete(CardFile);
+            Environment.SetEnvironmentVariable("DCRF32_CARD", CardFile);
         }
 
         public void Dispose()
