@@ -57,6 +57,7 @@ namespace Mivezo.TakeMealForm
             this.panel_writepage = new System.Windows.Forms.Panel();
             this.panel_oldlist = new System.Windows.Forms.Panel();
             this.textBox_oldername = new System.Windows.Forms.TextBox();
+            this.button_SelectOlder = new System.Windows.Forms.Button();
             this.label_oldname = new System.Windows.Forms.Label();
             this.label_departName = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -252,6 +253,7 @@ namespace Mivezo.TakeMealForm
             this.panel_oldlist.BackgroundImage = global::Mivezo.TakeMealForm.Properties.Resources.kb;
             resources.ApplyResources(this.panel_oldlist, "panel_oldlist");
             this.panel_oldlist.Controls.Add(this.textBox_oldername);
+            this.panel_oldlist.Controls.Add(this.button_SelectOlder);
             this.panel_oldlist.Controls.Add(this.label_oldname);
             this.panel_oldlist.Controls.Add(this.label_departName);
             this.panel_oldlist.Controls.Add(this.label1);
@@ -264,6 +266,13 @@ namespace Mivezo.TakeMealForm
             resources.ApplyResources(this.textBox_oldername, "textBox_oldername");
             this.textBox_oldername.Name = "textBox_oldername";
             this.textBox_oldername.TextChanged += new System.EventHandler(this.textBox_oldername_TextChanged);
+            // 
+            // button_SelectOlder
+            // 
+            resources.ApplyResources(this.button_SelectOlder, "button_SelectOlder");
+            this.button_SelectOlder.Name = "button_SelectOlder";
+            this.button_SelectOlder.UseVisualStyleBackColor = true;
+            this.button_SelectOlder.Click += new System.EventHandler(this.button_SelectOlder_Click);
             // 
             // label_oldname
             // 
@@ -361,6 +370,7 @@ namespace Mivezo.TakeMealForm
             // 
             // timer_batchMealTaskInput
             // 
+            this.timer_batchMealTaskInput.Enabled = true;
             this.timer_batchMealTaskInput.Interval = 60000;
             this.timer_batchMealTaskInput.Tick += new System.EventHandler(this.timer_batchMealTaskInput_Tick);
             // 
@@ -427,6 +437,7 @@ namespace Mivezo.TakeMealForm
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label_oldname;
         private System.Windows.Forms.TextBox textBox_oldername;
+        private System.Windows.Forms.Button button_SelectOlder;
         private System.Windows.Forms.DataGridViewTextBoxColumn olderid;
         private System.Windows.Forms.DataGridViewTextBoxColumn oldername;
         private System.Windows.Forms.DataGridViewTextBoxColumn sex;

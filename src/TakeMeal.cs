@@ -294,7 +294,11 @@ namespace Mivezo.TakeMealForm
         #region 批量提交配餐
         private void SingleMealConfirm(List<MealConfirm> list)
         {
-            OlderManager.mealConfirm(new mealConfirmReq { comformlist = list.ToArray() });
+            //提交失败的确认记录存入本地数据库，由批量提交任务补交
+            if (OlderManager.mealConfirm(new mealConfirmReq { comformlist = list.ToArray() }) == null)
+            {
+                list.ForEach(AddDinnerConfirm);
+            }
         }
         /// <summary>
         /// 批量提交配餐任务

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Mivezo.TakeMealForm.Common;
 using Xunit;
@@ -51,17 +52,19 @@ namespace Mivezo.TakeMealForm.Tests
             {
                 Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
+                Thread.Sleep(20);
             }
         }
 
         public void Dispose()
         {
-            InitTool.Instance.IsReadCardThreadAlive = false;
-            if (InitTool.Instance.ReadCardThread != null)
+            // A reader thread that has only just started sets the flag to true again.
+            Thread reader = InitTool.Instance.ReadCardThread;
+            do
             {
-                InitTool.Instance.ReadCardThread.Join();
+                InitTool.Instance.IsReadCardThreadAlive = false;
             }
+            while (reader != null && !reader.Join(200));
             Form.Hide();
             Form.Dispose();
         }

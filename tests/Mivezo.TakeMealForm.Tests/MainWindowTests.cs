@@ -104,5 +104,37 @@ namespace Mivezo.TakeMealForm.Tests
                 Assert.True(InitTool.Instance.ReadCardThread.IsAlive);
             }
         }
+
+        [Fact]
+        public void SearchButtonFiltersByTheTrimmedText()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                DataGridView grid = main.Find<DataGridView>("dataGridView_WriteCard");
+                main.Find<TabControl>("tabControl_MainMenu").SelectedIndex = 1;
+                main.Find<TextBox>("textBox_oldername").Text = " wjh ";
+                Assert.Empty(Rows(grid));
+
+                main.Find<Button>("button_SelectOlder").PerformClick();
+                Assert.Equal(new[] { "100004" }, Rows(grid));
+            }
+        }
+
+        [Fact]
+        public void BatchTickSubmitsStoredConfirmationsAndEmptiesTheTable()
+        {
+            TakeMealDB db = TakeMealDB.Instance;
+            db.BatchDeleteTakeMealInfo(db.GetTakeMealInfoList());
+            db.PutTakeMealIntoDB(new MealConfirm { useraccount = "zhangwei", olderid = "100002", orderid = "O1002", isfree = "1" });
+            Assert.Equal("true", MealResult("100002"));
+
+            using (TakeMeal form = new TakeMeal())
+            {
+                MainWindow.Call(form, "timer_batchMealTaskInput_Tick", form, EventArgs.Empty);
+            }
+
+            Assert.Empty(db.GetTakeMealInfoList());
+            Assert.Equal("false", MealResult("100002"));
+        }
     }
 }
