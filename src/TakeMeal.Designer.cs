@@ -385,6 +385,7 @@ namespace Mivezo.TakeMealForm
             this.Name = "TakeMeal";
             this.TopMost = true;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TakeMeal_FormClosed);
             this.Load += new System.EventHandler(this.TakeMeal_Load);
             this.SizeChanged += new System.EventHandler(this.TakeMeal_SizeChanged);
             this.toolStrip1.ResumeLayout(false);

@@ -270,9 +270,10 @@ namespace Mivezo.TakeMealForm
 
         private void ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Logging out clears the user name and the saved login form, then restarts the
-            // application.
+            // Logging out stops card reading, clears the user name and the saved login form, then
+            // restarts the application.
             InitTool.Instance.UserName = String.Empty;
+            StopReadCard();
             Xmlhelp help = new Xmlhelp();
             help.CleanUpLoginForm();
             Thread.Sleep(100);

@@ -104,7 +104,7 @@ short dc_card(int icdev, unsigned char mode, unsigned long long *snr)
     card_t card;
     (void)icdev;
     (void)mode;
-    usleep(100 * 1000);
+    usleep(50 * 1000);
     *snr = load_card(&card) ? card.snr : 0;
     return *snr != 0 ? 0 : 1;
 }
