@@ -40,7 +40,7 @@ namespace Mivezo.TakeMealForm.Tests
                 reader.Start();
                 WaitForQueued(1);
                 Thread.Sleep(500);
-                Assert.Equal(1, InitTool.Instance.AsyncQueue.Count);
+                Assert.Single(InitTool.Instance.AsyncQueue);
 
                 PutCard("snr=1002\n4=100002\n");
                 WaitForQueued(2);
