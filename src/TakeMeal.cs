@@ -323,7 +323,7 @@ namespace Mivezo.TakeMealForm
 
         private void timer_SystemTime_Tick(object sender, EventArgs e)
         {
-            toolStripLabel_Time.Text = DateTime.Now.ToString("yyyy年MM月dd日 hh时mm分ss秒");
+            toolStripLabel_Time.Text = DateTime.Now.ToString("yyyy年MM月dd日 HH时mm分ss秒");
         }
 
         private void timer_UploadPannel_Tick(object sender, EventArgs e)

@@ -81,6 +81,31 @@ namespace Mivezo.TakeMealForm.Tests
         }
 
         [Fact]
+        public void ClockShowsTheAfternoonOnTheTwentyFourHourClock()
+        {
+            // A zone where it is now 15 o'clock, which a 12-hour clock shows as 03.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            int offset = (15 - DateTime.UtcNow.Hour + 24) % 24;
+            offset = offset > 14 ? offset - 24 : offset;
+            Environment.SetEnvironmentVariable("TZ", "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                using (MainWindow main = new MainWindow())
+                {
+                    ToolStripItem clock = main.Find<ToolStrip>("toolStrip1").Items["toolStripLabel_Time"];
+                    MainWindow.PumpUntil(() => !string.IsNullOrEmpty(clock.Text));
+                    Assert.Contains(" 15时", clock.Text);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
         public void WriteCardTabListsAndFiltersTheDepartmentsResidents()
         {
             using (MainWindow main = new MainWindow())
