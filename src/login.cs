@@ -49,7 +49,7 @@ namespace Mivezo.TakeMealForm
             if (!this.JudgeLogin(this.textBox_useraccount.Text, this.textBox_userpassword.Text))
                 return;
             this.xmlHelp.Account = this.textBox_useraccount.Text;
-            this.xmlHelp.Password = this.textBox_userpassword.Text;
+            this.xmlHelp.Password = this.checkBox_remberpass.Checked ? this.textBox_userpassword.Text : string.Empty;
             this.xmlHelp.IsRemberPass = this.checkBox_remberpass.Checked ? "true" : "false";
             this.xmlHelp.IsAutoLogin = this.checkBox_autologin.Checked ? "true" : "false";
             this.xmlHelp.BackUpLoginForm();

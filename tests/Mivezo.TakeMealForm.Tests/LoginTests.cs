@@ -44,6 +44,10 @@ namespace Mivezo.TakeMealForm.Tests
             Xmlhelp saved = new Xmlhelp();
             try
             {
+                LogIn("zhangwei", "123456", false).Dispose();
+                saved.LoadLoginForm();
+                Assert.Equal(new[] { "false", "zhangwei", "" }, new[] { saved.IsRemberPass, saved.Account, saved.Password });
+
                 using (login form = LogIn("zhangwei", "123456", true))
                 {
                     Assert.Equal(DialogResult.OK, form.DialogResult);
