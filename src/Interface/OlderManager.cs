@@ -95,10 +95,10 @@ namespace Mivezo.TakeMealForm.Interface
         {
             switch (type)
             {
-                case "getWorkerInfo": return "ParamsJson=" + JsonHelper<getWorkerInfoReq>.ObjectToJson((getWorkerInfoReq)resp);
-                case "getMealInfo": return "ParamsJson=" + JsonHelper<getMealInfoReq>.ObjectToJson((getMealInfoReq)resp);
-                case "mealConfirm": return "ParamsJson=" + JsonHelper<mealConfirmReq>.ObjectToJson((mealConfirmReq)resp);
-                case "writeCard": return "ParamsJson=" + JsonHelper<writeCardReq>.ObjectToJson((writeCardReq)resp);
+                case "getWorkerInfo": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<getWorkerInfoReq>.ObjectToJson((getWorkerInfoReq)resp));
+                case "getMealInfo": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<getMealInfoReq>.ObjectToJson((getMealInfoReq)resp));
+                case "mealConfirm": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<mealConfirmReq>.ObjectToJson((mealConfirmReq)resp));
+                case "writeCard": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<writeCardReq>.ObjectToJson((writeCardReq)resp));
                 default: return null;
             }
         }

@@ -36,6 +36,7 @@ namespace Mivezo.TakeMealForm.Tests
             Assert.Null(wrongPassword.content);
             getWorkerInfoResp wrongToken = OlderManager.getWorkerInfo(new getWorkerInfoReq { UserName = "lina", Password = "654321", token = TokenHelp.GetMd5String("guess") });
             Assert.Equal("false", wrongToken.result);
+            Assert.Equal("true", OlderManager.getWorkerInfo(new getWorkerInfoReq { UserName = "wangfang", Password = "66+88", token = InitTool.Instance.Token }).result);
         }
 
         [Fact]
