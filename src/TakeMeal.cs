@@ -312,10 +312,13 @@ namespace Mivezo.TakeMealForm
             List<MealConfirm> list = TakeMealDB.Instance.GetTakeMealInfoList();
 
             //调用批量提交配餐接口
-            OlderManager.mealConfirm(new mealConfirmReq { comformlist = list.ToArray() });
+            mealConfirmResp resp = OlderManager.mealConfirm(new mealConfirmReq { comformlist = list.ToArray() });
 
-            //完成后删除数据库提交
-            TakeMealDB.Instance.BatchDeleteTakeMealInfo(list);
+            //提交成功后删除数据库记录，失败或被拒绝时留待下次补交
+            if (resp != null && !"false".Equals(resp.result))
+            {
+                TakeMealDB.Instance.BatchDeleteTakeMealInfo(list);
+            }
         }
         #endregion
 

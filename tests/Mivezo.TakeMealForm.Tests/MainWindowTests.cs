@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -150,11 +151,17 @@ namespace Mivezo.TakeMealForm.Tests
         {
             TakeMealDB db = TakeMealDB.Instance;
             db.BatchDeleteTakeMealInfo(db.GetTakeMealInfoList());
-            db.PutTakeMealIntoDB(new MealConfirm { useraccount = "zhangwei", olderid = "100002", orderid = "O1002", isfree = "1" });
-            Assert.Equal("true", MealResult("100002"));
-
             using (TakeMeal form = new TakeMeal())
             {
+                // The service knows no order O9999 and rejects the batch, so the record is kept.
+                db.PutTakeMealIntoDB(new MealConfirm { useraccount = "zhangwei", olderid = "100002", orderid = "O9999", isfree = "1" });
+                MainWindow.Call(form, "timer_batchMealTaskInput_Tick", form, EventArgs.Empty);
+                List<MealConfirm> kept = db.GetTakeMealInfoList();
+                Assert.Equal("O9999", Assert.Single(kept).orderid);
+                db.BatchDeleteTakeMealInfo(kept);
+
+                db.PutTakeMealIntoDB(new MealConfirm { useraccount = "zhangwei", olderid = "100002", orderid = "O1002", isfree = "1" });
+                Assert.Equal("true", MealResult("100002"));
                 MainWindow.Call(form, "timer_batchMealTaskInput_Tick", form, EventArgs.Empty);
             }
 
