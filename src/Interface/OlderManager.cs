@@ -42,8 +42,8 @@ namespace Mivezo.TakeMealForm.Interface
         }
 
         /// <summary>
-        /// Posts param as a form body and returns the inner content of the reply's XML root
-        /// element, which holds the JSON. Any exception is shown to the user and null is returned,
+        /// Posts param as a form body and returns the text of the reply's XML root element, which
+        /// holds the JSON. Any exception is shown to the user and null is returned,
         /// so callers must handle null.
         /// </summary>
         public static string HttpPost(string url, string param)
@@ -70,7 +70,7 @@ namespace Mivezo.TakeMealForm.Interface
                     // With no resolver, DTDs and external entities in the reply are not fetched.
                     xmlReader.XmlResolver = null;
                     xmlReader.MoveToContent();
-                    resultJson = xmlReader.ReadInnerXml();
+                    resultJson = xmlReader.ReadElementContentAsString();
                     xmlReader.Close();
                 }
             }
@@ -80,6 +80,10 @@ namespace Mivezo.TakeMealForm.Interface
             }
             finally
             {
+                if (myResponse != null)
+                {
+                    myResponse.Close();
+                }
                 myRequest = null;
                 myWriter = null;
                 myResponse = null;
