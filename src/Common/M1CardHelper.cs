@@ -65,6 +65,7 @@ namespace Mivezo.TakeMealForm.Common
         /// </summary>
         public void Execute()
         {
+            StopRead();
             //恒德初始化，返回初始化后的端口
             _icdev = DLLInvoke.dc_init(port, baud);
             String ErrorMessage = string.Empty;
@@ -124,13 +125,13 @@ namespace Mivezo.TakeMealForm.Common
                                 M1StrBuilder1.Length = 16;//指定长度16位，否则默认为255，这样会影响连个StringBuilder的拼接
                             }
 
-                            returnValue = DLLInvoke.dc_read(_icdev, 5, M1StrBuilder2);
+                            returnValue |= DLLInvoke.dc_read(_icdev, 5, M1StrBuilder2);
                             if (M1StrBuilder2.Length > 16)
                             {
                                 M1StrBuilder2.Length = 16;
                             }
 
-                            returnValue = DLLInvoke.dc_read(_icdev, 6, M1StrBuilder3);
+                            returnValue |= DLLInvoke.dc_read(_icdev, 6, M1StrBuilder3);
                             if (M1StrBuilder3.Length > 16)
                             {
                                 M1StrBuilder3.Length = 16;
