@@ -231,13 +231,13 @@ namespace Mivezo.TakeMealForm.Common
                     ||  i == writeNo.Length - 1
                     )
                 {
-                    returnValue = DLLInvoke.dc_write(_icdev, writeBlock, value);
+                    returnValue |= DLLInvoke.dc_write(_icdev, writeBlock, value);
                     value = string.Empty;
                     writeBlock = writeBlock + 1;
                 }
             }
 
-            // This reflects only the last block written. With an empty writeNo it still holds the
+            // This is 0 only when every block was written. With an empty writeNo it still holds the
             // authentication's 0, so success is shown.
             if (returnValue == 0)
             {
