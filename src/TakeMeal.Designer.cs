@@ -108,7 +108,7 @@ namespace Mivezo.TakeMealForm
             // 
             this.退出ToolStripMenuItem.Name = "退出ToolStripMenuItem";
             resources.ApplyResources(this.退出ToolStripMenuItem, "退出ToolStripMenuItem");
-            this.退出ToolStripMenuItem.Click += new System.EventHandler(this.ToolStripMenuItem_Click);
+            this.退出ToolStripMenuItem.Click += new System.EventHandler(this.ToolStripMenuItem_Logout_Click);
             // 
             // toolStripSeparator3
             // 

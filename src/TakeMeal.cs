@@ -92,25 +92,25 @@ namespace Mivezo.TakeMealForm
         /// </summary>
         private void UpdatePannel(object sender, EventArgs e)
         {
-            int emptyPanelCount = 0;
+            int queueCount = 0;
 
             //遍历Panel是否存在
             for (int counter = 0; counter < 6; counter++)
             {
                 //获取Dish Pannel
-                Control pictureBox = panel_ButtonList.Controls[String.Format("panel_dishlist_{0}", counter + 1)];
+                Control dishPanel = panel_ButtonList.Controls[String.Format("panel_dishlist_{0}", counter + 1)];
 
                 //如果对应位置为空,刷新防空
-                if (pictureBox.Controls.Count == 0)
+                if (dishPanel.Controls.Count == 0)
                 {
                     // The queue count is reread for each empty slot. The first empty slot found
                     // while the count is zero or below ends the pass, so later empty slots wait
                     // for the next timer_UploadPannel tick (every 1000 ms).
-                    emptyPanelCount = InitTool.Instance.AsyncQueue.Count;
-                    if (emptyPanelCount <= 0) { return; }
+                    queueCount = InitTool.Instance.AsyncQueue.Count;
+                    if (queueCount <= 0) { return; }
 
                     //向空位置添加一个DishButton
-                    AddOneButtonInPannel(sender, e,pictureBox as Panel);
+                    AddOneButtonInPannel(sender, e,dishPanel as Panel);
                 }
             }
         }
@@ -125,7 +125,7 @@ namespace Mivezo.TakeMealForm
             // Queue entries are "IONo|olderid". For example "3|1001" gives card number "3" and
             // resident ID "1001". An entry with no '|' throws at index 1.
             string[] IOAndOlderid = QueueTask.Dequeue().Split('|');
-            getMealInfoResp button = OlderManager.getMealInfo(new getMealInfoReq()
+            getMealInfoResp resp = OlderManager.getMealInfo(new getMealInfoReq()
             {
                 olderid = IOAndOlderid[1],
                 useraccount = InitTool.Instance.UserAccount,
@@ -133,7 +133,7 @@ namespace Mivezo.TakeMealForm
             });
             // The entry has already been dequeued, so a "false" reply drops it rather than
             // retrying it.
-            if (button.result.Equals("false")) { return; }
+            if (resp.result.Equals("false")) { return; }
 
             //筛选是否已经存在，如果存在，直接返回
             foreach (Control child in panel_ButtonList.Controls)
@@ -144,7 +144,7 @@ namespace Mivezo.TakeMealForm
             }
 
             //生成一个完成的在DishDutton
-            Mivezo_DishButton dishButton = GetOneDishButton(IOAndOlderid[0], IOAndOlderid[1], p, sender, e, button);
+            Mivezo_DishButton dishButton = GetOneDishButton(IOAndOlderid[0], IOAndOlderid[1], p, sender, e, resp);
             // Once the slot holds a tile, UpdatePannel skips it until button_submit_Click clears
             // the slot.
             p.Controls.Add(dishButton);
@@ -268,7 +268,7 @@ namespace Mivezo.TakeMealForm
 
         #region 顶部工具栏操作
 
-        private void ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ToolStripMenuItem_Logout_Click(object sender, EventArgs e)
         {
             // Logging out stops card reading, clears the user name and the saved login form, then
             // restarts the application.
@@ -361,7 +361,7 @@ namespace Mivezo.TakeMealForm
         private void Bind_dataGridView_WriteCard(object sender, EventArgs e)
         {
             this.dataGridView_WriteCard.Rows.Clear();
-            int maxRowsCount;
+            int rowIndex;
             writeCardResp resp = OlderManager.writeCard(new writeCardReq { useraccount = InitTool.Instance.UserAccount, departid = InitTool.Instance.OrgId, token = InitTool.Instance.Token });
             // Rows are cleared before the call, so a failed or empty reply leaves the grid empty.
             if (resp == null || resp.result == null || resp.result.Equals("false") || resp.content == null || resp.content.Length == 0) { return; }
@@ -374,16 +374,16 @@ namespace Mivezo.TakeMealForm
                 if (string.IsNullOrEmpty(name) || row.oldername.Contains(name) || row.spell.ToLower().Contains(name.ToLower()))
                 {
                     //在DataGridView绑定指定的列
-                    maxRowsCount = this.dataGridView_WriteCard.Rows.Add();
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["olderid"].Value = row.olderid;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["oldername"].Value = row.oldername;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["sex"].Value = row.sex;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["old"].Value = row.old;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["level"].Value = row.level;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["buildno"].Value = row.buildno;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["roomno"].Value = row.roomno;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["bedno"].Value = row.bedno;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["button_writecard"].Value = "确定";
+                    rowIndex = this.dataGridView_WriteCard.Rows.Add();
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["olderid"].Value = row.olderid;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["oldername"].Value = row.oldername;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["sex"].Value = row.sex;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["old"].Value = row.old;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["level"].Value = row.level;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["buildno"].Value = row.buildno;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["roomno"].Value = row.roomno;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["bedno"].Value = row.bedno;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["button_writecard"].Value = "确定";
                 }
             }
 
@@ -421,22 +421,22 @@ namespace Mivezo.TakeMealForm
             // list.
             if (resp == null || resp.result == null || resp.result.Equals("false") || resp.content == null || resp.content.Length == 0) { return; }
             this.dataGridView_WriteCard.Rows.Clear();
-            int maxRowsCount;
+            int rowIndex;
             foreach (OldInfo row in resp.content)
             {
                 if (string.IsNullOrEmpty(name) || row.oldername.Contains(name) || row.spell.ToLower().Contains(name.ToLower()))
                 {
                     //在DataGridView绑定指定的列
-                    maxRowsCount = this.dataGridView_WriteCard.Rows.Add();
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["olderid"].Value = row.olderid;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["oldername"].Value = row.oldername;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["sex"].Value = row.sex;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["old"].Value = row.old;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["level"].Value = row.level;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["buildno"].Value = row.buildno;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["roomno"].Value = row.roomno;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["bedno"].Value = row.bedno;
-                    this.dataGridView_WriteCard.Rows[maxRowsCount].Cells["button_writecard"].Value = "确定";
+                    rowIndex = this.dataGridView_WriteCard.Rows.Add();
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["olderid"].Value = row.olderid;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["oldername"].Value = row.oldername;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["sex"].Value = row.sex;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["old"].Value = row.old;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["level"].Value = row.level;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["buildno"].Value = row.buildno;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["roomno"].Value = row.roomno;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["bedno"].Value = row.bedno;
+                    this.dataGridView_WriteCard.Rows[rowIndex].Cells["button_writecard"].Value = "确定";
                 }
             }
         }

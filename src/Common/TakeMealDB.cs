@@ -64,7 +64,7 @@ namespace Mivezo.TakeMealForm.Common
             sb.Append(" SELECT id,useraccount,olderid,orderid,isfree,token FROM TakeMealInfo ");
 
             DataTable dt = _access.ExecuteDataTable(sb.ToString());
-            return List<MealConfirm>(dt);
+            return DataTableToList<MealConfirm>(dt);
         }
 
 
@@ -73,7 +73,7 @@ namespace Mivezo.TakeMealForm.Common
         /// Unmatched columns are skipped and DBNull leaves the default. T needs a public
         /// parameterless constructor, and each value must fit its property type or SetValue throws.
         /// </summary>
-        private static List<T> List<T>(DataTable dt)
+        private static List<T> DataTableToList<T>(DataTable dt)
         {
             //创建一个T的列表
             List<T> list = new List<T>();

@@ -92,17 +92,17 @@ namespace Mivezo.TakeMealForm.Interface
         }
 
         /// <summary>
-        /// The whole request travels in the single form field ParamsJson. resp must be the request
+        /// The whole request travels in the single form field ParamsJson. req must be the request
         /// type that matches type, or the cast throws. An unknown type yields null.
         /// </summary>
-        private static string GetReqInfo(object resp, string type)
+        private static string GetReqInfo(object req, string type)
         {
             switch (type)
             {
-                case "getWorkerInfo": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<getWorkerInfoReq>.ObjectToJson((getWorkerInfoReq)resp));
-                case "getMealInfo": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<getMealInfoReq>.ObjectToJson((getMealInfoReq)resp));
-                case "mealConfirm": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<mealConfirmReq>.ObjectToJson((mealConfirmReq)resp));
-                case "writeCard": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<writeCardReq>.ObjectToJson((writeCardReq)resp));
+                case "getWorkerInfo": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<getWorkerInfoReq>.ObjectToJson((getWorkerInfoReq)req));
+                case "getMealInfo": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<getMealInfoReq>.ObjectToJson((getMealInfoReq)req));
+                case "mealConfirm": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<mealConfirmReq>.ObjectToJson((mealConfirmReq)req));
+                case "writeCard": return "ParamsJson=" + WebUtility.UrlEncode(JsonHelper<writeCardReq>.ObjectToJson((writeCardReq)req));
                 default: return null;
             }
         }
