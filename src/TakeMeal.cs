@@ -166,7 +166,6 @@ namespace Mivezo.TakeMealForm
             // The name follows the slot, for example "dishBtn_panel_dishlist_3", so it is unique
             // per slot.
             dishButton.Name = string.Format("dishBtn_{0}", panel.Name);
-            dishButton.Dock = DockStyle.Fill;
             dishButton.AutoScroll = true;
             dishButton.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
@@ -211,7 +210,7 @@ namespace Mivezo.TakeMealForm
             // Each dish goes into the first empty panel_DishButton_N slot, with N running from 1
             // to the number of DishList children. When every slot is full, the remaining dishes
             // are not shown.
-            for (int i = 0; i < (resp.content).Length; i++)
+            for (int i = 0; i < resp.content.Length; i++)
             {
                 for (int j = 0; j < dishButton.DishList.Controls.Count; j++)
                 {

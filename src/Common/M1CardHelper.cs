@@ -151,7 +151,7 @@ namespace Mivezo.TakeMealForm.Common
                                 // The counter starts at 1 on each Execute call and counts only
                                 // queued cards.
                                 i++;
-                                Enqueue(i + "|" + rNum.ToString());
+                                Enqueue(i + "|" + rNum);
                             }
                         }
                     }

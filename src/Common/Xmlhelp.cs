@@ -61,11 +61,11 @@ namespace Mivezo.TakeMealForm.Common
                 XmlElement xmlNewElement = (XmlElement)item;
                 if (xmlNewElement.Name.Equals("isremberpass"))
                 {
-                    isremberpass = (xmlNewElement.InnerText == "") == true ? "false" : xmlNewElement.InnerText;
+                    isremberpass = xmlNewElement.InnerText == "" ? "false" : xmlNewElement.InnerText;
                 }
                 if(xmlNewElement.Name.Equals("isautologin"))
                 {
-                    isautologin = (xmlNewElement.InnerText == "") == true ? "false" : xmlNewElement.InnerText;
+                    isautologin = xmlNewElement.InnerText == "" ? "false" : xmlNewElement.InnerText;
                 }
                 if (xmlNewElement.Name.Equals("account"))
                 {
