@@ -390,15 +390,12 @@ namespace Mivezo.TakeMealForm
 
         private void dataGridView_WriteCard_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            int columeIndex = e.ColumnIndex;
-            // Index 8 is button_writecard in the designer's column order, and cells 0 and 1 are
-            // olderid and oldername.
-            if (columeIndex == 8)
+            if (e.ColumnIndex == this.button_writecard.Index)
             {
-                DialogResult odr = MessageBox.Show(string.Format("老人姓名:{0},确认写卡？", this.dataGridView_WriteCard.Rows[e.RowIndex].Cells[1].Value.ToString()), "写卡确认", MessageBoxButtons.YesNoCancel);
+                DialogResult odr = MessageBox.Show(string.Format("老人姓名:{0},确认写卡？", this.dataGridView_WriteCard.Rows[e.RowIndex].Cells["oldername"].Value.ToString()), "写卡确认", MessageBoxButtons.YesNoCancel);
                 if (odr == DialogResult.Yes)
                 {
-                    string olderId = this.dataGridView_WriteCard.Rows[e.RowIndex].Cells[0].Value.ToString();
+                    string olderId = this.dataGridView_WriteCard.Rows[e.RowIndex].Cells["olderid"].Value.ToString();
                     M1CardHelper.Instance.WriteCard(olderId);
                 }
             }
