@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Mivezo.TakeMealForm.Common;
@@ -18,16 +17,6 @@ namespace Mivezo.TakeMealForm.Tests
             File.Move(next, MealServiceFixture.CardFile);
         }
 
-        private static void WaitForQueued(int count)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (InitTool.Instance.AsyncQueue.Count < count)
-            {
-                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-                Thread.Sleep(20);
-            }
-        }
-
         [Fact]
         public void ReaderQueuesEachNewCardOnce()
         {
@@ -38,12 +27,12 @@ namespace Mivezo.TakeMealForm.Tests
             {
                 PutCard("snr=1001\n4=100001\n");
                 reader.Start();
-                WaitForQueued(1);
+                MainWindow.PumpUntil(() => InitTool.Instance.AsyncQueue.Count >= 1);
                 Thread.Sleep(500);
                 Assert.Single(InitTool.Instance.AsyncQueue);
 
                 PutCard("snr=1002\n4=100002\n");
-                WaitForQueued(2);
+                MainWindow.PumpUntil(() => InitTool.Instance.AsyncQueue.Count >= 2);
                 Assert.Equal(new object[] { "1|100001", "2|100002" }, InitTool.Instance.AsyncQueue.ToArray());
             }
             finally

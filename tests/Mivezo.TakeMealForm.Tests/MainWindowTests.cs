@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Mivezo.MyControl;
 using Mivezo.TakeMealForm.Common;
@@ -74,7 +73,7 @@ namespace Mivezo.TakeMealForm.Tests
                 Mivezo_DishButton tile = WaitForTile(main, "panel_dishlist_1");
                 Assert.Equal("true", MealResult("100001"));
 
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tile.Controls[0], new object[] { EventArgs.Empty });
+                MainWindow.Call(tile.Controls[0], "OnClick", EventArgs.Empty);
 
                 Assert.Empty(main.Find<Panel>("panel_dishlist_1").Controls);
                 Assert.Equal("false", MealResult("100001"));
