@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Reflection;
+using System.Threading;
 using Mivezo.TakeMealForm.Common;
 
 namespace Mivezo.TakeMealForm
@@ -20,6 +21,12 @@ namespace Mivezo.TakeMealForm
 
             // The name is the assembly's full name up to the first comma.
             Process[] thisProc = Process.GetProcessesByName(thisProcName);
+            // A copy that is ending (as after a logout's restart) gets up to a second to exit before it counts.
+            for (int i = 0; i < 10 && thisProc.Length > 1; i++)
+            {
+                Thread.Sleep(100);
+                thisProc = Process.GetProcessesByName(thisProcName);
+            }
 
             // The list includes this process, so more than one means another copy is running.
             if (thisProc.Length > 1)
